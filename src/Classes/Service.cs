@@ -19,7 +19,7 @@ namespace WindowsFormsApp1.Classes {
             HttpClient client = new HttpClient();
             // Blocks the calling thread until the download and read both finish; a failed request
             // throws from the constructor.
-            var response = client.GetAsync("https://analytics-db.example/4182242991AreaVisits.json?auth=YOUR_AUTH_TOKEN");
+            var response = client.GetAsync((Environment.GetEnvironmentVariable("FirebaseDatabaseUrl") ?? FirebaseDatabaseUrl) + "4182242991AreaVisits.json?auth=YOUR_AUTH_TOKEN");
             response.Wait();
             var result = response.Result.Content.ReadAsStringAsync();
             result.Wait();
