@@ -18,13 +18,17 @@ namespace WindowsFormsApp1.Classes {
             //lecture via URI firebase
             HttpClient client = new HttpClient();
             // Blocks the calling thread until the download and read both finish; a failed request
-            // throws from the constructor.
+            // or an error status throws from the constructor.
             var response = client.GetAsync((Environment.GetEnvironmentVariable("FirebaseDatabaseUrl") ?? FirebaseDatabaseUrl) + "4182242991AreaVisits.json?auth=YOUR_AUTH_TOKEN");
             response.Wait();
+            response.Result.EnsureSuccessStatusCode();
             var result = response.Result.Content.ReadAsStringAsync();
             result.Wait();
+            response.Result.Dispose();
+            client.Dispose();
             Console.WriteLine(result.Result);
-            // The root must be a JSON object keyed by user; anything else fails the cast.
+            // The root must be a JSON object keyed by user, or null for an empty database; anything
+            // else fails the cast.
             JObject jobject = (JObject)JsonConvert.DeserializeObject(result.Result);
             users = ExtractObject(jobject); 
         }
@@ -44,7 +48,8 @@ namespace WindowsFormsApp1.Classes {
 
     private Dictionary<string, JObject> ExtractObject(JObject jobject) {
       Dictionary<string, JObject> mapping = new Dictionary<string, JObject>();
-      var firstChild = jobject.First as JProperty;
+      // A null object (empty database, or a user value that is not an object) has no children.
+      var firstChild = jobject?.First as JProperty;
       // loop all childs in data branch
       while(firstChild != null) {
         // Values that are not JSON objects are stored as null.
