@@ -38,9 +38,9 @@ namespace WindowsFormsApp1.Classes {
       var firstChild = jobject.First as JProperty;
       // loop all childs in data branch
       while(firstChild != null) {
-        var sss = firstChild.Value as JValue;
+        var value = firstChild.Value as JValue;
         // Each location value must be a JSON integer; another type fails the cast.
-        mapping.Add(firstChild.Name, (long)sss.Value);
+        mapping.Add(firstChild.Name, (long)value.Value);
         firstChild = firstChild.Next as JProperty;
       }
       return mapping;
